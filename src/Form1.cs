@@ -50,7 +50,7 @@ namespace RaldaZo
         /// Forwards to the export handler with null sender and args; that handler does not use
         /// them.
         /// </summary>
-        private void searchToolsToolStripMenuItem_Click(object sender, EventArgs e){ mailExporterToolStripMenuItem_Click(null, null); }
+        private void searchToolsToolStripMenuItem_Click(object sender, EventArgs e){ exportMailItemsToolStripMenuItem_Click(null, null); }
         /// <summary>
         /// Same action as Save Data, reached from a second menu entry.
         /// </summary>
