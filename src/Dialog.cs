@@ -19,6 +19,8 @@ public abstract class Dialog : Form
     protected void Done(int count) { MessageBox.Show(count + " messages written.", Text); Close(); }
 
     protected PersonalStorage Store(string name) => PersonalStorage.Create(Path.Combine(boxes[0].Text, name + ".pst"));
+
+    protected static byte[] Mime(MapiMessage message) { MemoryStream mime = new(); message.Save(mime); return mime.ToArray(); }
 }
 
 public abstract class TreeDialog : Dialog

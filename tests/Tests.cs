@@ -67,4 +67,14 @@ public class JobTests
         Run("Close");
         Assert.True(form.Visible);
     }
+
+    [Fact]
+    public void Office365UploadsCheckedFoldersAfterSignIn()
+    {
+        Environment.SetEnvironmentVariable("EWS_URL", "file://" + dir);
+        Assert.Equal(1, Run("Export Office 365", "me", ""));
+        Directory.CreateDirectory(dir + "/me");
+        Run("Export Office 365", "me", "");
+        Assert.Equal(3, Directory.GetFiles(dir + "/me/box", "*.eml", SearchOption.AllDirectories).Length);
+    }
 }
