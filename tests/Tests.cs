@@ -1,5 +1,7 @@
 using System.IO.Compression;
 using System.Windows.Forms;
+using MailKit;
+using MailKit.Net.Imap;
 using MimeKit;
 using RaldaZo;
 using Xunit;
@@ -76,5 +78,17 @@ public class JobTests
         Directory.CreateDirectory(dir + "/me");
         Run("Export Office 365", "me", "");
         Assert.Equal(3, Directory.GetFiles(dir + "/me/box", "*.eml", SearchOption.AllDirectories).Length);
+    }
+
+    [Fact]
+    public void GmailAppendsCheckedFoldersAfterLogin()
+    {
+        Environment.SetEnvironmentVariable("GMAIL_IMAP", "127.0.0.1:143");
+        string user = Path.GetFileName(dir);
+        Run("Gmail Migration", user, "wrong", user, "raldazo");
+        ImapClient imap = new();
+        imap.Connect("127.0.0.1", 143);
+        imap.Authenticate(user, "raldazo");
+        Assert.Equal(3, imap.GetFolders(imap.PersonalNamespaces[0]).Sum(f => { f.Status(StatusItems.Count); return f.Count; }));
     }
 }
