@@ -21,8 +21,6 @@ namespace RaldaZo
 
         private void saveDataToolStripMenuItem_Click(object sender, EventArgs e)
         {            
-            // Any exception while building or showing the dialog is swallowed, so the menu action
-            // simply does nothing.
             try
             {
                 SaveData f = new SaveData();
@@ -41,7 +39,7 @@ namespace RaldaZo
                 f.FormClosed += delegate { f_FormClosed(); };
                 f.ShowDialog();
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message, pd.pd_title); }
         }
 
         private void buyNowToolStripMenuItem_Click(object sender, EventArgs e){ System.Diagnostics.Process.Start(pd.pd_buyurl); }
@@ -145,18 +143,15 @@ namespace RaldaZo
                 f.usertype = usertype;
                 f.pd = pd;
                 f.Plan = lc.Plan;
-                // The cast fails if the shared source list is not a List<sourceFileList>. The
-                // surrounding empty catch then ends the handler silently with no window.
+                // The cast fails if the shared source list is not a List<sourceFileList>; the
+                // catch below then shows the error and no window opens.
                 f.sourceFileListData = (List<sourceFileList>)sourceFileListData;
                 f.DestinationStoreName = DestinationStoreName;
                 f.StartPosition = FormStartPosition.CenterParent;
                 f.FormClosed += delegate { f_FormClosedOffice365(); };
                 f.ShowDialog();
             }
-            catch
-            {
-
-            }
+            catch (Exception ex) { MessageBox.Show(ex.Message, pd.pd_title); }
         }
 
         private void bUY_NOW_FORNEW_VERSION_ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -208,10 +203,7 @@ namespace RaldaZo
                 f.FormClosed += delegate { f_FormClosedgmailmigration(); };
                 f.ShowDialog();
             }
-            catch
-            {
-
-            }
+            catch (Exception ex) { MessageBox.Show(ex.Message, pd.pd_title); }
         }
 
         /// <summary>
