@@ -66,7 +66,7 @@ partial class Form1
     void f_FormClosedOffice365() { }
     void f_FormClosedgmailmigration() { }
 
-    void f_FormClosed_loginVName(object sender, FormClosedEventArgs e)
+    void f_FormClosedLogin(object sender, FormClosedEventArgs e)
     {
         if (sender is not LoginOffice365 { DialogResult: DialogResult.OK } login) return;
         exchange_client = login.service;

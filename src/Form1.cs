@@ -99,7 +99,7 @@ namespace RaldaZo
             loginOffice365a.Owner = this;
             loginOffice365a.SERVER = "Live.com";
             loginOffice365a.StartPosition = FormStartPosition.CenterScreen;
-            loginOffice365a.FormClosed += new FormClosedEventHandler(f_FormClosed_loginVName);
+            loginOffice365a.FormClosed += new FormClosedEventHandler(f_FormClosedLogin);
             loginOffice365a.ShowDialog();
         }
 
