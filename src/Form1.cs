@@ -143,9 +143,7 @@ namespace RaldaZo
                 f.usertype = usertype;
                 f.pd = pd;
                 f.Plan = lc.Plan;
-                // The cast fails if the shared source list is not a List<sourceFileList>; the
-                // catch below then shows the error and no window opens.
-                f.sourceFileListData = (List<sourceFileList>)sourceFileListData;
+                f.sourceFileListData = sourceFileListData;
                 f.DestinationStoreName = DestinationStoreName;
                 f.StartPosition = FormStartPosition.CenterParent;
                 f.FormClosed += delegate { f_FormClosedOffice365(); };
