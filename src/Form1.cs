@@ -85,22 +85,16 @@ namespace RaldaZo
         }
 
         /// <summary>
-        /// Shows the Office 365 login dialog modally. The local is always null at the check, so the
-        /// early return never runs and every call opens a new dialog.
+        /// Shows the Office 365 login dialog modally; every call opens a new dialog.
         /// </summary>
         private void LoginOffice365()
         {
-            LoginOffice365 loginOffice365a = null;
-            if (!(loginOffice365a == null))
-            {
-                return;
-            }
-            loginOffice365a = new LoginOffice365();
-            loginOffice365a.Owner = this;
-            loginOffice365a.SERVER = "Live.com";
-            loginOffice365a.StartPosition = FormStartPosition.CenterScreen;
-            loginOffice365a.FormClosed += new FormClosedEventHandler(f_FormClosedLogin);
-            loginOffice365a.ShowDialog();
+            LoginOffice365 login = new LoginOffice365();
+            login.Owner = this;
+            login.SERVER = "Live.com";
+            login.StartPosition = FormStartPosition.CenterScreen;
+            login.FormClosed += f_FormClosedLogin;
+            login.ShowDialog();
         }
 
         private void exportOffice365ToolStripMenuItem_Click(object sender, EventArgs e)
