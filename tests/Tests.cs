@@ -6,12 +6,12 @@ using MimeKit;
 using RaldaZo;
 using Xunit;
 
-public class JobTests
+public class Form1Tests
 {
     string dir = Directory.CreateDirectory(Path.GetTempPath() + Guid.NewGuid()).FullName;
     Form1 form;
 
-    public JobTests()
+    public Form1Tests()
     {
         using (ZipArchive zip = ZipFile.Open(dir + "/box.ost", ZipArchiveMode.Create))
             foreach (string m in new[] { "Inbox/a", "Inbox/b", "Inbox/Deep/c", "Sent/d" })
